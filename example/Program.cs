@@ -30,8 +30,11 @@ while (!quit && (line = Console.ReadLine()) != null)
     else
     {
         int frames = 1;
-        if (words.Length > 0 && words[^1].StartsWith('x') && int.TryParse(words[^1][1..], out frames)) words = words[..^1];
-        else frames = 1;
+        if (words.Length > 0 && words[^1].StartsWith('x') && int.TryParse(words[^1][1..], out int count))
+        {
+            frames = count;
+            words = words[..^1];
+        }
         string unknown = words.FirstOrDefault(word => !Enum.GetNames<KeyCode>().Contains(word));
         if (unknown != null)
         {

@@ -18,7 +18,7 @@ namespace UnityEngine
             Input.Hold(keys);
             foreach (MonoBehaviour behaviour in Behaviours())
             {
-                if (!behaviour.started && behaviour.enabled && behaviour.alive && behaviour.gameObject.activeInHierarchy)
+                if (!behaviour.started && behaviour.runnable)
                 {
                     behaviour.started = true;
                     behaviour.Call("Start");

@@ -19,10 +19,11 @@ namespace UnityEngine
                 component.gameObject.components.Remove(component);
                 return;
             }
-            GameObject.all.Remove((GameObject)obj);
+            GameObject gone = (GameObject)obj;
+            GameObject.all.Remove(gone);
             foreach (GameObject child in GameObject.all.ToList())
             {
-                if (child.transform.parent == ((GameObject)obj).transform) Destroy(child);
+                if (child.transform.parent == gone.transform) Destroy(child);
             }
         }
 
@@ -118,7 +119,8 @@ namespace UnityEngine
             GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, args);
         }
 
-        internal bool live => started && enabled && alive && gameObject.activeInHierarchy;
+        internal bool runnable => enabled && alive && gameObject.activeInHierarchy;
+        internal bool live => started && runnable;
 
         public void StartCoroutine(IEnumerator routine)
         {
