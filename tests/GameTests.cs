@@ -83,6 +83,15 @@ public class GameTests
         FlyAway();
     }
 
+    // The end screen's Start shows one message and background, the frame after the load.
+    static void AssertEndScreen(bool won)
+    {
+        Assert.Equal("EndScene", Scene);
+        Frames(1);
+        Assert.True(Shown(won ? "victoryMessage" : "energyDefeatMessage") && Shown(won ? "winBackground" : "loseBackground"));
+        Assert.False(Shown(won ? "energyDefeatMessage" : "victoryMessage") || Shown(won ? "loseBackground" : "winBackground"));
+    }
+
     static void RunOutOfEnergy()
     {
         for (int i = 0; i < 5000 && Scene != "EndScene"; i++) Frames(1);
@@ -171,10 +180,7 @@ public class GameTests
         Rigidbody body = Bird.GetComponent<Rigidbody>();
         Frames(1, KeyCode.W);
         Assert.Equal(0, body.velocity.z);
-        Assert.Equal("EndScene", Scene);
-        Frames(1);
-        Assert.True(Shown("energyDefeatMessage") && Shown("loseBackground"));
-        Assert.False(Shown("victoryMessage") || Shown("winBackground"));
+        AssertEndScreen(won: false);
     }
 
     [Fact]
@@ -244,10 +250,7 @@ public class GameTests
         Assert.Equal("Test scene", Scene);
         FlyInto("Twig7");
         FlyInto("Nest");
-        Assert.Equal("EndScene", Scene);
-        Frames(1);
-        Assert.True(Shown("victoryMessage") && Shown("winBackground"));
-        Assert.False(Shown("energyDefeatMessage") || Shown("loseBackground"));
+        AssertEndScreen(won: true);
     }
 
     [Fact]
@@ -287,7 +290,6 @@ public class GameTests
         Assert.Contains("Nest Complete", printed);
         Assert.Contains("Energy Gone", printed);
         Assert.Equal(1, EndState);
-        Frames(1);
-        Assert.True(Shown("energyDefeatMessage"));
+        AssertEndScreen(won: false);
     }
 }
