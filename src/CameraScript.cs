@@ -29,7 +29,7 @@ public class CameraScript : MonoBehaviour
         Vector3 smoothPosition = Vector3.Lerp(transform.position, idealPosition, smoothspeed * Time.deltaTime);
         transform.position = smoothPosition;
 
-        Quaternion targetrotation = Quaternion.Lerp(transform.rotation, PlayerPos.transform.rotation, smoothspeed * Time.deltaTime);
-        transform.rotation = targetrotation;
+        Quaternion smoothRotation = Quaternion.Lerp(transform.rotation, PlayerPos.transform.rotation, smoothspeed * Time.deltaTime);
+        transform.rotation = smoothRotation;
     }
 }

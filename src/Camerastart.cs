@@ -27,8 +27,8 @@ public class Camerastart : MonoBehaviour
         Vector3 smoothPosition = Vector3.Lerp(transform.position, idealPosition, smoothspeed * Time.deltaTime);
         transform.position = smoothPosition;
 
-        Quaternion targetrotation = Quaternion.Lerp(transform.rotation, targetcamera.rotation, smoothspeed * Time.deltaTime);
-        transform.rotation = targetrotation;
+        Quaternion smoothRotation = Quaternion.Lerp(transform.rotation, targetcamera.rotation, smoothspeed * Time.deltaTime);
+        transform.rotation = smoothRotation;
     }
 
     private void Update()
